@@ -46,9 +46,9 @@ public class NpcChaserB : MonoBehaviour
     }
     void Update()
     {
-        // Chasing only happens while flag_die.flag_die1 is 1; otherwise the NPC stays put apart
-        // from jumps.
-        if (flag_die.flag_die1 == 1)
+        // Chasing only happens while the die flag saolei_gameobject.dietext_ui_flag is 1;
+        // otherwise the NPC stays put apart from jumps.
+        if (saolei_gameobject.dietext_ui_flag == 1)
         {
             // With move_speed 0.1 each frame moves 0.01 units; the +1 gives a one-unit dead zone
             // on the far side of the player.
