@@ -204,7 +204,8 @@ namespace UnityEngine
 
     public class AudioSource : Component
     {
-        public bool isPlaying { get; private set; }
+        // The host sets it back to false when the clip ends.
+        public bool isPlaying { get; set; }
         public void Play() => isPlaying = true;
     }
 
