@@ -10,7 +10,7 @@ using UnityEngine.UI;
 /// </summary>
 public static class Scene06
 {
-    static GameObject Template(string name, string tag = "Untagged")
+    static GameObject Template(string name, string tag)
     {
         var template = new GameObject(name) { tag = tag };
         template.AddComponent<Collider>();

@@ -83,9 +83,10 @@ namespace UnityEngine
             if (this == null || !active) return;
             foreach (var component in components.ToArray())
             {
+                if (component is not MonoBehaviour || component == null) continue;
                 var method = component.GetType().GetMethod(methodName,
                     BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-                if (component is not MonoBehaviour || component == null || method == null) continue;
+                if (method == null) continue;
                 try { method.Invoke(component, method.GetParameters().Length == 0 ? null : new[] { value }); }
                 catch (TargetInvocationException e) { ExceptionDispatchInfo.Throw(e.InnerException); }
             }
