@@ -82,8 +82,8 @@ public class PlayerController:MonoBehaviour {
 		}
 
 		// Each numbered pickup hides its mesh at once and is destroyed 3 s later; until then its
-		// collider still triggers, so touching it again counts again.
-		if (other.tag == "pickup001") {
+		// collider still triggers, so only a pickup whose mesh still shows counts.
+		if (other.tag == "pickup001" && other.gameObject.GetComponent<MeshRenderer> ().enabled) {
 			flagofpick.flag1=1;
 			
 			other.gameObject.GetComponent<MeshRenderer> ().enabled = false;
@@ -91,7 +91,7 @@ public class PlayerController:MonoBehaviour {
 			Destroy (other.gameObject,3);
 			
 		}
-		if (other.tag == "pickup002") {
+		if (other.tag == "pickup002" && other.gameObject.GetComponent<MeshRenderer> ().enabled) {
 			flagofpick.flag2=1;
 			
 			score++;
@@ -99,7 +99,7 @@ public class PlayerController:MonoBehaviour {
 			other.gameObject.GetComponent<MeshRenderer> ().enabled = false;
 			Destroy (other.gameObject,3);
 		}
-		if (other.tag == "pickup003") {
+		if (other.tag == "pickup003" && other.gameObject.GetComponent<MeshRenderer> ().enabled) {
 			flagofpick.flag3=1;
 			
 			score++;
@@ -110,7 +110,7 @@ public class PlayerController:MonoBehaviour {
 			
 			Destroy (other.gameObject,3);
 		}
-		if (other.tag == "pickup004") {
+		if (other.tag == "pickup004" && other.gameObject.GetComponent<MeshRenderer> ().enabled) {
 			flagofpick.flag4=1;
 			
 			other.gameObject.GetComponent<MeshRenderer> ().enabled = false;
@@ -119,7 +119,7 @@ public class PlayerController:MonoBehaviour {
 			
 			Destroy (other.gameObject,3);
 		}
-		if (other.tag == "pickup005") {
+		if (other.tag == "pickup005" && other.gameObject.GetComponent<MeshRenderer> ().enabled) {
 			flagofpick.flag5=1;
 			
 			score++;
@@ -130,7 +130,7 @@ public class PlayerController:MonoBehaviour {
 			
 			
 		}
-		if (other.tag == "pickup006") {
+		if (other.tag == "pickup006" && other.gameObject.GetComponent<MeshRenderer> ().enabled) {
 			flagofpick.flag6=1;
 			
 			score++;
@@ -143,7 +143,7 @@ public class PlayerController:MonoBehaviour {
 			
 			
 		}
-		if (other.tag == "pickup007") {
+		if (other.tag == "pickup007" && other.gameObject.GetComponent<MeshRenderer> ().enabled) {
 			flagofpick.flag7=1;
 			
 			other.gameObject.GetComponent<MeshRenderer> ().enabled = false;
@@ -152,7 +152,7 @@ public class PlayerController:MonoBehaviour {
 			Destroy (other.gameObject,3);
 			
 		}
-		if (other.tag == "pickup008") {
+		if (other.tag == "pickup008" && other.gameObject.GetComponent<MeshRenderer> ().enabled) {
 			flagofpick.flag8=1;
 			
 			score++;
@@ -162,7 +162,7 @@ public class PlayerController:MonoBehaviour {
 			Destroy(other.gameObject,3);
 			
 		}
-		if (other.tag == "pickup009") {
+		if (other.tag == "pickup009" && other.gameObject.GetComponent<MeshRenderer> ().enabled) {
 			flagofpick.flag9=1;
 			
 			score++;
@@ -175,7 +175,7 @@ public class PlayerController:MonoBehaviour {
 			
 			
 		}
-		if (other.tag == "pickup010") {
+		if (other.tag == "pickup010" && other.gameObject.GetComponent<MeshRenderer> ().enabled) {
 			flagofpick.flag10=1;
 			
 			other.gameObject.GetComponent<MeshRenderer> ().enabled = false;
@@ -185,7 +185,7 @@ public class PlayerController:MonoBehaviour {
 			Destroy (other.gameObject,3);
 			
 		}
-		if (other.tag == "pickup011") {
+		if (other.tag == "pickup011" && other.gameObject.GetComponent<MeshRenderer> ().enabled) {
 			flagofpick.flag11=1;
 			
 			score++;
@@ -195,7 +195,7 @@ public class PlayerController:MonoBehaviour {
 			Destroy (other.gameObject,3);
 			
 		}
-		if (other.tag == "pickup012") {
+		if (other.tag == "pickup012" && other.gameObject.GetComponent<MeshRenderer> ().enabled) {
 			flagofpick.flag12=1;
 			
 			score++;

@@ -127,9 +127,9 @@ public class player1 : MonoBehaviour {
             flagofpick.BGMflag = 0;
             Application.LoadLevel("_00");
         }
-        // Pickup N sets eatnow to N and flagN to 1, and adds one to sum01. pick_NN reads flagN in
-        // Start to remove the pickup after a scene load.
-        if (other.tag == "pickup001")
+        // Pickup N sets eatnow to N and flagN to 1, and adds one to sum01, once: its hidden mesh
+        // stops a second touch. pick_NN reads flagN in Start to remove the pickup after a scene load.
+        if (other.tag == "pickup001" && other.GetComponent<MeshRenderer>().enabled)
         {
             flagofpick.eatnow = 1;
             flagofpick.flag1 = 1;
@@ -137,7 +137,7 @@ public class player1 : MonoBehaviour {
             other.GetComponent<MeshRenderer>().enabled = false;
             Destroy(other.gameObject, 3f);
         }
-        if (other.tag == "pickup002")
+        if (other.tag == "pickup002" && other.GetComponent<MeshRenderer>().enabled)
         {
             flagofpick.eatnow = 2;
             flagofpick.flag2 = 1;
@@ -145,7 +145,7 @@ public class player1 : MonoBehaviour {
             other.GetComponent<MeshRenderer>().enabled = false;
             Destroy(other.gameObject, 3f);
         }
-        if (other.tag == "pickup003")
+        if (other.tag == "pickup003" && other.GetComponent<MeshRenderer>().enabled)
         {
             flagofpick.eatnow = 3;
             flagofpick.flag3 = 1;
@@ -153,7 +153,7 @@ public class player1 : MonoBehaviour {
             other.GetComponent<MeshRenderer>().enabled = false;
             Destroy(other.gameObject, 3f);
         }
-        if (other.tag == "pickup004")
+        if (other.tag == "pickup004" && other.GetComponent<MeshRenderer>().enabled)
         {
             flagofpick.eatnow = 4;
             flagofpick.flag4 = 1;
@@ -161,7 +161,7 @@ public class player1 : MonoBehaviour {
             other.GetComponent<MeshRenderer>().enabled = false;
             Destroy(other.gameObject, 3f);
         }
-        if (other.tag == "pickup005")
+        if (other.tag == "pickup005" && other.GetComponent<MeshRenderer>().enabled)
         {
             flagofpick.eatnow = 5;
             flagofpick.flag5 = 1;
@@ -169,7 +169,7 @@ public class player1 : MonoBehaviour {
             other.GetComponent<MeshRenderer>().enabled = false;
             Destroy(other.gameObject, 3f);
         }
-        if (other.tag == "pickup006")
+        if (other.tag == "pickup006" && other.GetComponent<MeshRenderer>().enabled)
         {
             flagofpick.eatnow = 6;
             flagofpick.flag6 = 1;
@@ -177,7 +177,7 @@ public class player1 : MonoBehaviour {
             other.GetComponent<MeshRenderer>().enabled = false;
             Destroy(other.gameObject, 3f);
         }
-        if (other.tag == "pickup007")
+        if (other.tag == "pickup007" && other.GetComponent<MeshRenderer>().enabled)
         {
             flagofpick.eatnow = 7;
             flagofpick.flag7 = 1;
@@ -185,7 +185,7 @@ public class player1 : MonoBehaviour {
             other.GetComponent<MeshRenderer>().enabled = false;
             Destroy(other.gameObject, 3f);
         }
-        if (other.tag == "pickup008")
+        if (other.tag == "pickup008" && other.GetComponent<MeshRenderer>().enabled)
         {
             flagofpick.eatnow = 8;
             flagofpick.flag8 = 1;
@@ -193,7 +193,7 @@ public class player1 : MonoBehaviour {
             other.GetComponent<MeshRenderer>().enabled = false;
             Destroy(other.gameObject, 3f);
         }
-        if (other.tag == "pickup009")
+        if (other.tag == "pickup009" && other.GetComponent<MeshRenderer>().enabled)
         {
             flagofpick.eatnow = 9;
             flagofpick.flag9 = 1;
@@ -201,7 +201,7 @@ public class player1 : MonoBehaviour {
             other.GetComponent<MeshRenderer>().enabled = false;
             Destroy(other.gameObject, 3f);
         }
-        if (other.tag == "pickup010")
+        if (other.tag == "pickup010" && other.GetComponent<MeshRenderer>().enabled)
         {
             flagofpick.eatnow = 10;
             flagofpick.flag10 = 1;
@@ -209,7 +209,7 @@ public class player1 : MonoBehaviour {
             other.GetComponent<MeshRenderer>().enabled = false;
             Destroy(other.gameObject, 3f);
         }
-        if (other.tag == "pickup011")
+        if (other.tag == "pickup011" && other.GetComponent<MeshRenderer>().enabled)
         {
             flagofpick.eatnow = 11;
             flagofpick.flag11 = 1;
@@ -217,7 +217,7 @@ public class player1 : MonoBehaviour {
             other.GetComponent<MeshRenderer>().enabled = false;
             Destroy(other.gameObject, 3f);
         }
-        if (other.tag == "pickup012")
+        if (other.tag == "pickup012" && other.GetComponent<MeshRenderer>().enabled)
         {
             flagofpick.eatnow = 12;
             flagofpick.flag12 = 1;

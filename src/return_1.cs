@@ -81,84 +81,84 @@ public class return_1 : MonoBehaviour {
             Destroy(other.gameObject, 3f);
             Application.LoadLevel("_00");
         }
-        // Sets flagN and raises score, but leaves text unchanged.
-        if (other.tag == "pickup001")
+        // Sets flagN and raises score once, while the pickup still shows, but leaves text unchanged.
+        if (other.tag == "pickup001" && other.GetComponent<MeshRenderer>().enabled)
         {
             flagofpick.flag1 = 1;
             other.GetComponent<MeshRenderer>().enabled = false;
             score = score + 1;
             Destroy(other.gameObject, 3f);
         }
-        if (other.tag == "pickup002")
+        if (other.tag == "pickup002" && other.GetComponent<MeshRenderer>().enabled)
         {
             flagofpick.flag2 = 1;
             score = score + 1;
             other.GetComponent<MeshRenderer>().enabled = false;
             Destroy(other.gameObject, 3f);
         }
-        if (other.tag == "pickup003")
+        if (other.tag == "pickup003" && other.GetComponent<MeshRenderer>().enabled)
         {flagofpick.flag3 = 1;
             score = score + 1;
             other.GetComponent<MeshRenderer>().enabled = false;
             Destroy(other.gameObject, 3f);
         }
-        if (other.tag == "pickup004")
+        if (other.tag == "pickup004" && other.GetComponent<MeshRenderer>().enabled)
         {
             flagofpick.flag4 = 1;
             other.GetComponent<MeshRenderer>().enabled = false;
             score = score + 1;
             Destroy(other.gameObject, 3f);
         }
-        if (other.tag == "pickup005")
+        if (other.tag == "pickup005" && other.GetComponent<MeshRenderer>().enabled)
         {
             flagofpick.flag5 = 1;
             score = score + 1;
             other.GetComponent<MeshRenderer>().enabled = false;
             Destroy(other.gameObject, 3f);
         }
-        if (other.tag == "pickup006")
+        if (other.tag == "pickup006" && other.GetComponent<MeshRenderer>().enabled)
         {
             flagofpick.flag6 = 1;
             score = score + 1;
             other.GetComponent<MeshRenderer>().enabled = false;
             Destroy(other.gameObject, 3f);
         }
-        if (other.tag == "pickup007")
+        if (other.tag == "pickup007" && other.GetComponent<MeshRenderer>().enabled)
         {
             flagofpick.flag7 = 1;
             other.GetComponent<MeshRenderer>().enabled = false;
             score = score + 1;
             Destroy(other.gameObject, 3f);
         }
-        if (other.tag == "pickup008")
+        if (other.tag == "pickup008" && other.GetComponent<MeshRenderer>().enabled)
         {
             flagofpick.flag8 = 1;
             score = score + 1;
             other.GetComponent<MeshRenderer>().enabled = false;
             Destroy(other.gameObject, 3f);
         }
-        if (other.tag == "pickup009")
+        if (other.tag == "pickup009" && other.GetComponent<MeshRenderer>().enabled)
         {
             flagofpick.flag9 = 1;
             score = score + 1;
             other.GetComponent<MeshRenderer>().enabled = false;
             Destroy(other.gameObject, 3f);
         }
-        if (other.tag == "pickup010")
+        if (other.tag == "pickup010" && other.GetComponent<MeshRenderer>().enabled)
         {
             flagofpick.flag10 = 1;
             other.GetComponent<MeshRenderer>().enabled = false;
             score = score + 1;
             Destroy(other.gameObject, 3f);
         }
-        if (other.tag == "pickup011")
+        if (other.tag == "pickup011" && other.GetComponent<MeshRenderer>().enabled)
         {
             flagofpick.flag11 = 1;
             score = score + 1;
             other.GetComponent<MeshRenderer>().enabled = false;
             Destroy(other.gameObject, 3f);
         }
-        if (other.tag == "pickup012")
+        if (other.tag == "pickup012" && other.GetComponent<MeshRenderer>().enabled)
         {
             flagofpick.flag12 = 1;
             score = score + 1;

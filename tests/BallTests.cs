@@ -61,7 +61,10 @@ public class BallTests
 
         for (int n = 1; n <= 12; n++)
         {
-            Touch(ball, Marker($"pickup{n:000}"));
+            // The hidden pickup's collider is there until its delayed Destroy: a second touch counts nothing.
+            var pickup = Marker($"pickup{n:000}");
+            Touch(ball, pickup);
+            Touch(ball, pickup);
             Assert.Equal(1, Flag(n));
         }
         Touch(ball, Marker("gamestart"));
@@ -84,7 +87,10 @@ public class BallTests
         menu.text = new GameObject("text").AddComponent<Text>();
         menu.floor = new GameObject("floor");
 
-        Touch(ball, Marker("pickup001"));
+        var pickup = Marker("pickup003");
+        Touch(ball, pickup);
+        Touch(ball, pickup);
+        Assert.Equal("1", menu.text.text);
         Touch(ball, Marker("gamestart"));
 
         Assert.Equal("04", Application.loadedLevelName);
@@ -101,6 +107,7 @@ public class BallTests
         for (int n = 1; n <= 12; n++)
         {
             var pickup = Marker($"pickup{n:000}");
+            Touch(ball, pickup);
             Touch(ball, pickup);
             Assert.Equal(1, Flag(n));
             Assert.Equal(n, flagofpick.eatnow);
