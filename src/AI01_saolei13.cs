@@ -40,16 +40,17 @@ public class saolei_bullet : MonoBehaviour
             // A flagged mine does not trigger a loss.
             if (saolei_gameobject.mine_num[i, j] != null && saolei_gameobject.mark_num[i, j] == 0)
             {
-                // On a loss, every block covering a mine is removed so all mines become visible.
+                // On a loss, every block covering a mine is removed so all mines become visible, and
+                // every cell's number is shown.
                 for (int i1 = 1; i1 <= saolei_gameobject.map_x; i1++)
                 {
-                    for (int j1 = 1; j1 <= saolei_gameobject.map_x; j1++)
+                    for (int j1 = 1; j1 <= saolei_gameobject.map_y; j1++)
                     {
                         if (saolei_gameobject.mine_num[i1, j1] != null)
                         {
                             Destroy(saolei_gameobject.block_num[i1, j1]);
                         }
-                        saolei_gameobject.text3d_num[i, j].SetActive(true);
+                        saolei_gameobject.text3d_num[i1, j1].SetActive(true);
                     }
                 }
                 Transform tr1 = coll.gameObject.GetComponent<Transform>();

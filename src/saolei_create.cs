@@ -74,7 +74,7 @@ public class saolei_create : MonoBehaviour
                 int cnt = saolei_cnt(saolei_gameobject.mine_num, i, j);
                 saolei_gameobject.cnt_num[i, j] = cnt;
                 saolei_textmesh = saolei_gameobject.text3d_num[i, j].GetComponent<TextMesh>();//拿到那个文字组件
-                Color color1=new Color ((float)(cnt*60),(float)(cnt*60), (float)(cnt*30),255);//定义一个rgb颜色用于定义数字的颜色以示区分
+                Color color1=new Color (cnt*60/255f,cnt*60/255f, cnt*30/255f,1);//定义一个rgb颜色用于定义数字的颜色以示区分
                 if (saolei_gameobject.mine_num[i, j] != null)
                 {//显示文字块上显示的内容
                     saolei_textmesh.text = null;
