@@ -31,7 +31,7 @@ public class PlayerController:MonoBehaviour {
 		if (Input.GetKey (KeyCode.Space)) {
 			// Inside FixedUpdate deltaTime is the fixed step: at 0.02 s the ball rises 0.072 units
 			// per step, 3.6 per second, while space is held.
-			player.MovePosition (player.position + (Vector3)(Vector3.up) * Time.deltaTime * 3.6f);
+			player.MovePosition (player.position + Vector3.up * Time.deltaTime * 3.6f);
 		}
 		
 		
