@@ -9,8 +9,8 @@ public class NpcChaserA : MonoBehaviour
     public GameObject player;
     Vector3 start_Rotion;
     int f1;
-    int r2,r3;
-    int z = 1;
+    int jump_period,reset_period;
+    int step_cnt = 1;
     // Start is called before the first frame update
     void Start()
     {
@@ -27,14 +27,14 @@ public class NpcChaserA : MonoBehaviour
     {
             // Both periods are redrawn every frame, so a jump fires whenever the running counter
             // happens to divide the current draw; the timing is irregular, not a fixed period.
-            r2 = Random.Range(70,150);
-            r3 = Random.Range(370,550);
-            z=z+ 1;
-        if(z % r2 == 0)
+            jump_period = Random.Range(70,150);
+            reset_period = Random.Range(370,550);
+            step_cnt=step_cnt+ 1;
+        if(step_cnt % jump_period == 0)
         { 
             jump1();
         }
-        if(z % r3 == 0)
+        if(step_cnt % reset_period == 0)
         { 
             start_localEulerAngles();
         }

@@ -9,8 +9,8 @@ public class NpcChaserB : MonoBehaviour
     public GameObject player;
     Vector3 start_position,start_Rotion;
     int f1;
-    int r2,r3;
-    int z = 1;
+    int jump_period,reset_period;
+    int step_cnt = 1;
     // Start is called before the first frame update
     void Start()
     {
@@ -21,25 +21,25 @@ public class NpcChaserB : MonoBehaviour
         move_speed = move_speed * Random.Range(10, 10);
         start_Rotion = Tr_npc001.localEulerAngles;
         start_position = Tr_npc001.position;
-        // Also always 10: the scale stays x1.0 and the height offset r4 - 10 is 0.
-        int r4 = Random.Range(10, 10);
-        Tr_npc001.localScale = Tr_npc001.localScale*0.1f*r4;
-        start_position.y = start_position.y + r4-10;
+        // Also always 10: the scale stays x1.0 and the height offset scale_tenths - 10 is 0.
+        int scale_tenths = Random.Range(10, 10);
+        Tr_npc001.localScale = Tr_npc001.localScale*0.1f*scale_tenths;
+        start_position.y = start_position.y + scale_tenths-10;
         Tr_npc001.position = start_position;
         // Drawn once here, unlike NpcChaserA, so jumps and rotation resets repeat at a fixed
         // period of physics ticks.
-        r2 = Random.Range(500, 600);
-        r3 = Random.Range(1000, 1550);
+        jump_period = Random.Range(500, 600);
+        reset_period = Random.Range(1000, 1550);
     }
 
     private void FixedUpdate()
     {
-        z = z + 1;
-        if (z % r2 == 0)
+        step_cnt = step_cnt + 1;
+        if (step_cnt % jump_period == 0)
         {
             jump1();
         }
-        if (z % r3 == 0)
+        if (step_cnt % reset_period == 0)
         {
             start_localEulerAngles();
         }
