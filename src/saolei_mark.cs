@@ -27,7 +27,7 @@ public class saolei_mark : MonoBehaviour
                     break;
                 }
             }
-            int cnt2 = 0;
+            int near_mark_cnt = 0;
             int[] dx1 = { -1, 0, 1 };
             int[] dy1 = { -1, 0, 1 };
             for (int i1 = 0; i1 < 3; i1++)
@@ -39,13 +39,13 @@ public class saolei_mark : MonoBehaviour
                    // Counts flags on the 8 neighbours of the number.
                    if(saolei_gameobject.mark_num[i + dx1[i1],j + dy1[j1]] ==1 ) 
                     { 
-                        cnt2++;
+                        near_mark_cnt++;
                     }
                 }
             }
             // Chording: once the flags meet the number, all unflagged neighbours are revealed.
             // int.Parse throws on a blank tile, so only numbered tiles can be chorded.
-            if (cnt2 >= int.Parse(saolei_gameobject.text3d_num[i,j].GetComponent<TextMesh>().text))
+            if (near_mark_cnt >= int.Parse(saolei_gameobject.text3d_num[i,j].GetComponent<TextMesh>().text))
             {
 
                 for (int i1 = 0; i1 < 3; i1++)
